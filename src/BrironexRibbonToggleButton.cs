@@ -187,7 +187,7 @@ namespace ZenroLor
             {
                 // The stored value is whatever GetLangCaptions returns, so reading Text back may
                 // not match the string that was assigned.
-                base.Text = ZenroLor.SystemClass.General.GetLangCaptions(value);
+                base.Text = SystemClass.General.GetLangCaptions(value);
             } // set
         } // Text - プロパティの終わり
         #endregion
