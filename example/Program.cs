@@ -49,7 +49,7 @@ namespace ZenroLor.Example
             NepaliDatePicker dtpNepali = new NepaliDatePicker();
             dtpNepali.Location = new System.Drawing.Point(430, 20);
             gbBase.Controls.Add(dtpNepali);
-            dtpNepali.Value = DateTime.Today;
+            Shown += (sender, e) => dtpNepali.Value = DateTime.Today;
 
             DataTable dtItems = new DataTable("Items");
             dtItems.Columns.Add("Product", typeof(string));

@@ -61,6 +61,19 @@ namespace C1.Win.C1Ribbon
             }
             return base.ProcessCmdKey(ref msg, keyData);
         }
+
+        /// <summary>
+        /// The ribbon sits above the form's other controls: it is docked first, so a filling
+        /// control takes the rest of the form.
+        /// </summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            foreach (C1Ribbon ribbon in Controls.OfType<C1Ribbon>().ToList())
+            {
+                ribbon.SendToBack();
+            }
+        }
     }
 
     public class ToolTipSettings
@@ -107,6 +120,7 @@ namespace C1.Win.C1Ribbon
         {
             Tabs = new RibbonCollection<RibbonTab>(this);
             ToolTipSettings = new ToolTipSettings();
+            Dock = DockStyle.Top;
         }
 
         public RibbonCollection<RibbonTab> Tabs { get; private set; }
