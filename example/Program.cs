@@ -35,7 +35,7 @@ namespace ZenroLor.Example
             dtCustomers.Rows.Add(2L, "Bikash Stores");
             dtCustomers.Rows.Add(3L, "Chandra Suppliers");
 
-            BrironexComboBoxHost cboHost = new BrironexComboBoxHost("cboCustomerHost", "Customer", 70, 150, true);
+            BrironexComboBoxHost cboHost = new BrironexComboBoxHost("cboCustomerHost", "Customer", 100, 150, true);
             cboHost.SetData(dtCustomers.Copy(), "CustomerID", "Customer");
             BrironexTextBoxHost txtHost = new BrironexTextBoxHost("txtRemarkHost", "Remark", 60, 120, true, 1);
             rgbHome.Items.Add(cboHost);

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using System.Runtime.InteropServices;
 
 using SystemClass;
 
@@ -11,16 +10,6 @@ namespace ZenroLor
 	public class BrironexButton : System.Windows.Forms.Button
 	{
 		#region Component Designer generated code
-		[DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
-
-		private static extern IntPtr CreateRoundRectRgn
-			(int nLeftRect,
-			int nTopRect,
-			int nRightRect,
-			int nBottomRect,
-			int nWidthEllipse,
-			int nHeightEllipse);
-
 		private IContainer components = null;
 		public object ButtonFormID = null;
 		public string SeqVal = "";
@@ -119,8 +108,15 @@ namespace ZenroLor
 			if (varRoundBorder)
 			{
 				// Reapplied on every paint, so the 5x5 rounded corners follow the current size.
-				this.Region = Region.FromHrgn(CreateRoundRectRgn
-					(0, 0, this.Width, this.Height, 5, 5));
+				// Built from a path, as Gdi32's CreateRoundRectRgn is missing under Mono.
+				using (System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath())
+				{
+					path.AddArc(0, 0, 5, 5, 180, 90);
+					path.AddArc(this.Width - 5, 0, 5, 5, 270, 90);
+					path.AddArc(this.Width - 5, this.Height - 5, 5, 5, 0, 90);
+					path.AddArc(0, this.Height - 5, 5, 5, 90, 90);
+					this.Region = new Region(path);
+				}
 			}
 
 		}

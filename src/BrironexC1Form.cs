@@ -309,9 +309,9 @@ namespace ZenroLor
                 else
                 {
 
-                    // IsSubclassOf is false for BrironexComboBox itself, so only derived combo
-                    // types reach this check.
-                    if (ActiveCon.GetType().IsSubclassOf(typeof(ZenroLor.BrironexComboBox)))
+                    // A combo that holds focus itself (not through an editor child) keeps Up while
+                    // its list is dropped down.
+                    if (ActiveCon is ZenroLor.BrironexComboBox)
                     {
                         BrironexComboBox cmbFocus = (BrironexComboBox)ActiveCon;
                         if (cmbFocus.DroppedDown == true)

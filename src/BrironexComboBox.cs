@@ -683,6 +683,7 @@ namespace ZenroLor
                         }
                     }
                 }
+                pPrefix = strPrefixText;
                 // The pattern always ends in %, even when the prefix is empty.
                 strPrefixText += "%";
             }

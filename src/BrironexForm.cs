@@ -54,6 +54,7 @@ namespace ZenroLor
                         Move = !C1CmbControl.DroppedDown;
                         ActControl = ActControl.Parent;
                     }
+                    else if (ActControl is BrironexComboBox) { Move = !((BrironexComboBox)ActControl).DroppedDown; }
                     else if (ActControl.GetType().ToString() == "C1.Win.C1TrueDBGrid.GridEditor") { Move = false; }
                     else if (ActControl.GetType().ToString() == "ZenroLor.BrironexTreeView") { Move = false; }
                     else if (ActControl.GetType().ToString() == "ZenroLor.BrironexRadioButton") { ActControl = ActControl.Parent; }

@@ -204,7 +204,7 @@ namespace ZenroLor
             {
                 // Percentages are rounded to DecimalPlace when focus leaves. A value over 100
                 // keeps the box focused and shows a message, but the text stays as entered.
-                this.Text = BrironexConvert.ToString(Decimal.Round(BrironexConvert.ToDecimal(this.Text), varDecimalPlace));
+                this.Text = BrironexConvert.ToString(Decimal.Round(BrironexConvert.ToDecimal(this.Text), varDecimalPlace, MidpointRounding.AwayFromZero));
                 if (BrironexConvert.ToDecimal(this.Text) > 100.00M)
                 {
                     MessageBox.Show("Cannot Be More Than 100", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -213,7 +213,7 @@ namespace ZenroLor
             }
             if (varIsNumeric)
             {
-                this.Text = BrironexConvert.ToString(Decimal.Round(BrironexConvert.ToDecimal(this.Text), varDecimalPlace));
+                this.Text = BrironexConvert.ToString(Decimal.Round(BrironexConvert.ToDecimal(this.Text), varDecimalPlace, MidpointRounding.AwayFromZero));
             }
         }
         protected override void OnTextChanged(EventArgs e)
@@ -499,17 +499,18 @@ namespace ZenroLor
 
         public void SetDataBinding(BindingSource BindingSource, string BindingColumn)
         {
-            // Updates the source on every property change, so rounding done in OnTextChanged is
-            // also written back.
-            this.DataBindings.Add(new Binding("Text", BindingSource, BindingColumn, false, DataSourceUpdateMode.OnPropertyChanged, ""));
             // This assumes the BindingSource's DataSource is a DataTable; the cast throws
             // otherwise. Decimal columns force two decimal places after IsNumeric is set, so the
-            // text built by IsNumeric uses the previous DecimalPlace.
+            // text built by IsNumeric uses the previous DecimalPlace. The mode is set before the
+            // binding is added, so the "0.00" that IsNumeric writes does not reach the source.
             if (((DataTable)BindingSource.DataSource).Columns[BindingColumn].DataType== typeof(decimal))
             {
                 this.IsNumeric = true;
                 this.DecimalPlace = 2;
             }
+            // Updates the source on every property change, so rounding done in OnTextChanged is
+            // also written back.
+            this.DataBindings.Add(new Binding("Text", BindingSource, BindingColumn, false, DataSourceUpdateMode.OnPropertyChanged, ""));
         }
 
         protected override void WndProc(ref Message m)

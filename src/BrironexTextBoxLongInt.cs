@@ -23,8 +23,8 @@ namespace ZenroLor
             //デザイナサポートに必要です			
             InitializeComponent();
 
-            // IsInteger is the only setting the parameterless constructor makes.
-            IsInteger = true;
+            // IsLongInteger is the only setting the parameterless constructor makes.
+            IsLongInteger = true;
         }
 
         /// <summary>
@@ -45,8 +45,8 @@ namespace ZenroLor
             //デザイナサポートに必要です			
             InitializeComponent();
 
-            // IsInteger is set before SetBaseProperties runs.
-            this.IsInteger = true;
+            // IsLongInteger is set before SetBaseProperties runs.
+            this.IsLongInteger = true;
 
             // false and 0 go where the decimal and quantity boxes pass true and a decimal count.
             SetBaseProperties(x, y, width, height, Name, TabIndex, false, 0, TabStop, Enabled, Tag, ReadOnly);

@@ -744,7 +744,7 @@ namespace ZenroLor
 
                             try
                             {
-                                pFKLinkedProdID = Convert.ToInt64(((DataRowView)this[Row]).Row["FKProdID"]);
+                                pFKLinkedProdID = Convert.ToInt64(((DataRowView)this[Row]).Row["FKLinkedProdID"]);
                             }
                             catch
                             {
@@ -1738,7 +1738,7 @@ namespace ZenroLor
                             // by AfterColUpdate.
                             if (RowCount > e.Row && ((DataRowView)this[e.Row]).Row["ModeForm"].ToString().Trim() == "2")
                             {
-                                e.CellStyle.Font = new Font(e.CellStyle.Font.ToString(), (float)e.CellStyle.Font.Size, FontStyle.Underline | FontStyle.Strikeout);
+                                e.CellStyle.Font = new Font(e.CellStyle.Font.Name, (float)e.CellStyle.Font.Size, FontStyle.Underline | FontStyle.Strikeout);
                             }
                         }
                         // A positive FKLinkedProdID marks a row that hangs off another product. A
@@ -2066,6 +2066,7 @@ namespace ZenroLor
                 TotalFilteLen = 0;
             }
 
+            this.RecordCount = RecordCount;
             AutoCompleteFilter(sender, e, strFilter, RecordCount);
         }
 

@@ -15,6 +15,7 @@ namespace C1.Win.C1FlexGrid
 		public PreviewForm(object grid)
 		{
 			_grid = grid;
+			InitializeComponent();
 			Init();
 		}
 

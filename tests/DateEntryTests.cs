@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ZenroLor.Tests
+{
+    [Collection("UI")]
+    public class DateEntryTests
+    {
+        [Fact]
+        public void DateBoxPadsTheTypedDateOnLeave()
+        {
+            using (Form form = new Form())
+            {
+                BrironexDateTextBox txtDate = new BrironexDateTextBox();
+                TextBox txtNext = new TextBox();
+                form.Controls.AddRange(new Control[] { txtDate, txtNext });
+                form.Show();
+                txtDate.Focus();
+                HostKeyboard.Type(txtDate, "5 3 24");
+                txtNext.Focus();
+                Assert.Equal("05/03/2024", txtDate.Text);
+                Assert.Equal("03/05/2024", txtDate.FormatedDate);
+            }
+        }
+
+        [Fact]
+        public void DateBoxRefusesAnImpossibleDate()
+        {
+            using (Form form = new Form())
+            {
+                BrironexDateTextBox txtDate = new BrironexDateTextBox();
+                TextBox txtNext = new TextBox();
+                form.Controls.AddRange(new Control[] { txtDate, txtNext });
+                form.Show();
+                txtDate.Focus();
+                HostKeyboard.Type(txtDate, "310224");
+                Assert.Equal("", HostKeyboard.CloseMessageBox(() => txtNext.Focus()));
+                Assert.True(txtDate.Focused);
+                Assert.Equal("31/02/2024", txtDate.Text);
+                txtDate.Text = "";
+            }
+        }
+
+        [Fact]
+        public void NepaliPickerShowsTheBSDateAndTakesTypedDatesBothWays()
+        {
+            using (Form form = new Form())
+            {
+                NepaliDatePicker dtpNepali = new NepaliDatePicker();
+                form.Controls.Add(dtpNepali);
+                form.Show();
+                dtpNepali.Value = new DateTime(2026, 12, 13);
+                Assert.Equal("2083/08/27", dtpNepali.txtDate.Text);
+                dtpNepali.txtDate.Focus();
+                dtpNepali.txtDate.SelectAll();
+                HostKeyboard.Type(dtpNepali.txtDate, "2046/09/17");
+                Assert.Equal(new DateTime(1990, 1, 1), dtpNepali.Value);
+                int intChanges = 0;
+                dtpNepali.ValueChange += (sender, e) => intChanges++;
+                dtpNepali.dtpDate.Focus();
+                dtpNepali.dtpDate.SelectAll();
+                HostKeyboard.Type(dtpNepali.dtpDate, "13/04/2024");
+                HostKeyboard.Press(dtpNepali.dtpDate, Keys.Return, '\r');
+                Assert.Equal(1, intChanges);
+                Assert.Equal("2081/01/01", dtpNepali.txtDate.Text);
+            }
+        }
+
+        [Fact]
+        public void PickerShowsTheSystemFormatMovesOnWithReturnAndReadsEmptyAsDBNull()
+        {
+            string strFormat = SystemClass.General.objSystemDef.DateFormat;
+            SystemClass.General.objSystemDef.DateFormat = "yyyy-MM-dd";
+            try
+            {
+                using (Form form = new Form())
+                {
+                    BrironexDateTimePicker dtpDate = new BrironexDateTimePicker(0, 0, 100, 20, "dtpDate", 0, true);
+                    TextBox txtNext = new TextBox();
+                    form.Controls.AddRange(new Control[] { dtpDate, txtNext });
+                    form.Show();
+                    dtpDate.Value = new DateTime(2024, 4, 13);
+                    Assert.Equal("2024-04-13", dtpDate.Text);
+                    int intChanges = 0;
+                    dtpDate.ValueChange += (sender, e) => intChanges++;
+                    dtpDate.Focus();
+                    dtpDate.SelectAll();
+                    HostKeyboard.Type(dtpDate, "2024-04-14");
+                    HostKeyboard.Press(dtpDate, Keys.Return, '\r');
+                    Assert.True(txtNext.Focused);
+                    Assert.Equal(new DateTime(2024, 4, 14), dtpDate.Value);
+                    dtpDate.Focus();
+                    dtpDate.SelectAll();
+                    HostKeyboard.Press(dtpDate, Keys.Back, '\b');
+                    txtNext.Focus();
+                    Assert.Equal(DBNull.Value, dtpDate.Value);
+                    Assert.Equal(1, intChanges);
+                }
+            }
+            finally
+            {
+                SystemClass.General.objSystemDef.DateFormat = strFormat;
+            }
+        }
+
+        [Fact]
+        public void PickerRaisesValueChangeOnlyForANewDay()
+        {
+            C1BrironexDateTimePicker dtpDate = new C1BrironexDateTimePicker();
+            List<object> raised = new List<object>();
+            dtpDate.ValueChange += (sender, e) => raised.Add(dtpDate.Value);
+            foreach (object value in new object[] { new DateTime(2024, 4, 13, 10, 0, 0), new DateTime(2024, 4, 13, 15, 0, 0), DBNull.Value, new DateTime(2024, 4, 13), new DateTime(2024, 4, 14) })
+            {
+                dtpDate.Value = value;
+            }
+            Assert.Equal(new object[] { new DateTime(2024, 4, 13, 10, 0, 0), new DateTime(2024, 4, 14) }, raised);
+            dtpDate.Dispose();
+        }
+    }
+}
