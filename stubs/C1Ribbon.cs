@@ -377,12 +377,12 @@ namespace C1.Win.C1Ribbon
     }
 
     /// <summary>
-    /// Shows as a Button whose click goes through OnClick.
+    /// Shows as a Button whose click goes through OnClick; like a ribbon button, it is no tab stop.
     /// </summary>
     public class RibbonButton : RibbonItem
     {
         public RibbonButton()
-            : base(new Button { AutoSize = true })
+            : base(new Button { AutoSize = true, TabStop = false })
         {
             View.Click += (sender, e) => OnClick(e);
         }
