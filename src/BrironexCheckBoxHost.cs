@@ -16,26 +16,26 @@ namespace ZenroLor
             : base(new BrironexCheckBox())
         {
             this.BackColor = Color.Transparent;
-            CheckedChanged += new MyEventHandlerCheckedChanged(BrironexCheckBoxHost_CheckedChanged);
+            ((BrironexCheckBox)this.Control).CheckedChanged += new EventHandler(BrironexCheckBoxHost_CheckedChanged);
         }
 
         public BrironexCheckBoxHost(string Name, string Text, bool Visible, int TabIndex)
             : base(new BrironexCheckBox())
         {
             SetProperties(Name, Text, Visible, TabIndex);
-            CheckedChanged += new MyEventHandlerCheckedChanged(BrironexCheckBoxHost_CheckedChanged);
+            ((BrironexCheckBox)this.Control).CheckedChanged += new EventHandler(BrironexCheckBoxHost_CheckedChanged);
         }
 
         public BrironexCheckBoxHost(string Name, string Text, bool Visible)
             : base(new BrironexCheckBox())
         {
-            CheckedChanged += new MyEventHandlerCheckedChanged(BrironexCheckBoxHost_CheckedChanged);
+            ((BrironexCheckBox)this.Control).CheckedChanged += new EventHandler(BrironexCheckBoxHost_CheckedChanged);
             SetProperties(Name, Text, Visible, 0);
         }
         public BrironexCheckBoxHost(string Name, string Text, int LabelWidth, bool Visible)
             : base(new BrironexCheckBox())
         {
-            CheckedChanged += new MyEventHandlerCheckedChanged(BrironexCheckBoxHost_CheckedChanged);
+            ((BrironexCheckBox)this.Control).CheckedChanged += new EventHandler(BrironexCheckBoxHost_CheckedChanged);
             SetProperties(Name, Text, Visible, 0);
             // Width is set after SetProperties, which switches the inner check box to AutoSize, so
             // the given width applies to the host.

@@ -495,7 +495,7 @@ namespace ZenroLor
                 else
                 {
                     // F4 is sent only while the list is open.
-                    SendKeys.Send("{F4}");
+                    BeginInvoke(new MethodInvoker(delegate { OnKeyDown(new KeyEventArgs(Keys.F4)); }));
                 }
             }
             else if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)

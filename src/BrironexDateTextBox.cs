@@ -78,7 +78,7 @@ namespace ZenroLor
                     if (this.Text.Substring(6).Trim().Length < 4)
                         yyyy = check + this.Text.Substring(6).Trim().PadLeft(3, '0');
                     else
-                        yyyy = check + this.Text.Substring(7);
+                        yyyy = this.Text.Substring(6);
                 }
 
                 // Text shows day first, while FormatedDate returns month first.
@@ -137,7 +137,7 @@ namespace ZenroLor
                     if (this.Text.Substring(6).Trim().Length < 4)
                         yyyy = check + this.Text.Substring(6).Trim().PadLeft(3, '0');
                     else
-                        yyyy = check + this.Text.Substring(7);
+                        yyyy = this.Text.Substring(6);
                 }
 
                 this.Text = dd + "/" + mm + "/" + yyyy;

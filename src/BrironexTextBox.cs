@@ -218,12 +218,12 @@ namespace ZenroLor
         }
         protected override void OnTextChanged(EventArgs e)
         {
-            base.OnTextChanged(e);
             if (this.IsNumeric || this.IsInteger || this.IsPercentage || this.IsLongInteger)
             {
                 // An empty numeric box is refilled straight away: "0" for integers, or "0.00" when
                 // DecimalPlace is 2. Because this sets Text, OnTextChanged runs again on the
-                // filled value.
+                // filled value. This happens before the base raises TextChanged, so a binding
+                // never sees the empty text.
                 if (this.Text.Trim().Length == 0)
                 {
                     if (this.IsInteger || this.IsLongInteger)
@@ -232,6 +232,7 @@ namespace ZenroLor
                         this.Text = "0" + ((DecimalPlace > 0) ? "." + "0".PadRight(DecimalPlace, '0') : "");
                 }
             }
+            base.OnTextChanged(e);
             // Rounding only happens while the box is not focused, so typing is not disturbed.
             // Bound or code-set values like "3.14159" show as "3.14".
             if (!this.Focused && this.IsNumeric && DecimalPlace > 0 && this.Text.Contains("."))

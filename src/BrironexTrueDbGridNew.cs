@@ -615,7 +615,7 @@ namespace ZenroLor
                                     if (myRows.Length == 0)
                                     {
                                         e.Cancel = true;
-                                        SendKeys.Send("{F4}");
+                                        BeginInvoke(new MethodInvoker(delegate { OnKeyDown(new KeyEventArgs(Keys.F4)); }));
                                     }
                                 }
                                 catch
@@ -1066,11 +1066,11 @@ namespace ZenroLor
 
                     dd.SetDropDown();
 
-                    SendKeys.Send("{F4}");
+                    BeginInvoke(new MethodInvoker(delegate { OnKeyDown(new KeyEventArgs(Keys.F4)); }));
                 }
             }
 
-            else if (this.AllowDelete == true && e.Alt == false && e.Control == true && e.Shift == false && (e.KeyValue == 189 || e.KeyValue == 109))
+            else if (this.AllowDelete == true && e.Alt == false && e.Control == true && e.Shift == false && ((int)e.KeyCode == 189 || (int)e.KeyCode == 109))
             {
                 this.Invoke(new C1.Win.C1TrueDBGrid.CancelEventHandler(BrironexTrueDbGrid_BeforeDelete), new object[] { this, null });
             }
@@ -1645,7 +1645,7 @@ namespace ZenroLor
                     {
                         if (dd.DroppedDown == false && dd.DataSource != null)
                         {
-                            SendKeys.Send("{F4}");
+                            BeginInvoke(new MethodInvoker(delegate { OnKeyDown(new KeyEventArgs(Keys.F4)); }));
 
                             DataSet myDS = (DataSet)dd.DataSource;
                             DataTable myTable = myDS.Tables[0];
@@ -2013,10 +2013,10 @@ namespace ZenroLor
                                     Splits[0].Rows[j].Visible = false;
                                 }
                             }
+                            // TotalFilteLen keeps this run's length for the shrink test on the next
+                            // run.
+                            TotalFilteLen = TotlLen;
                         }
-                        // TotalFilteLen keeps this run's length for the shrink test on the next
-                        // run.
-                        TotalFilteLen = TotlLen;
                     }
                     else if (IsAutoComplete == true && AutoCompleteFilter != null)
                     {
@@ -2490,7 +2490,7 @@ namespace ZenroLor
                 {
                     if (dd.LimitToList == true || dd.GetType().ToString() == "Trekker07.Custom_Controls.ddProductList")
                     {
-                        SendKeys.Send("{F4}");
+                        BeginInvoke(new MethodInvoker(delegate { OnKeyDown(new KeyEventArgs(Keys.F4)); }));
                     }
                 }
                 if (dd.RowCount > (dd.IsNewRequired == true ? 1 : 0))

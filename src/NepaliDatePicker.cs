@@ -287,8 +287,9 @@ namespace ZenroLor
             toolTip.SetToolTip(this.txtDate, dtpDate.Text);
         }
         /// <summary>
-        /// btnExit is a 5 by 5 focus target. Reaching it collapses the control and moves to the
-        /// next control on the form.
+        /// btnExit is a 5 by 5 focus target. Reaching it moves to the next control on the form,
+        /// then collapses the control (under Mono the border change recreates the handle, which
+        /// would lose the focus if it came first).
         /// </summary>
         private void btnExit_Enter(object sender, EventArgs e)
         {
@@ -296,8 +297,6 @@ namespace ZenroLor
         }
         private void LeaveControl(bool SetNextControl)
         {
-            this.Size = new Size(this.Size.Width, pHeight);
-            BorderStyle = BorderStyle.None;
             if (SetNextControl)
             {
                 Form frm = this.FindForm();
@@ -306,6 +305,8 @@ namespace ZenroLor
                     frm.SelectNextControl(this, true, true, true, true);
                 }
             }
+            this.Size = new Size(this.Size.Width, pHeight);
+            BorderStyle = BorderStyle.None;
         }
         protected override void Dispose(bool disposing)
         {

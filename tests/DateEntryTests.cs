@@ -8,8 +8,10 @@ namespace ZenroLor.Tests
     [Collection("UI")]
     public class DateEntryTests
     {
-        [Fact]
-        public void DateBoxPadsTheTypedDateOnLeave()
+        [Theory]
+        [InlineData("5 3 24", "05/03/2024", "03/05/2024")]
+        [InlineData("15081999", "15/08/1999", "08/15/1999")]
+        public void DateBoxPadsTheTypedDateOnLeave(string typed, string shown, string formated)
         {
             using (Form form = new Form())
             {
@@ -18,10 +20,10 @@ namespace ZenroLor.Tests
                 form.Controls.AddRange(new Control[] { txtDate, txtNext });
                 form.Show();
                 txtDate.Focus();
-                HostKeyboard.Type(txtDate, "5 3 24");
+                HostKeyboard.Type(txtDate, typed);
                 txtNext.Focus();
-                Assert.Equal("05/03/2024", txtDate.Text);
-                Assert.Equal("03/05/2024", txtDate.FormatedDate);
+                Assert.Equal(shown, txtDate.Text);
+                Assert.Equal(formated, txtDate.FormatedDate);
             }
         }
 
@@ -49,7 +51,8 @@ namespace ZenroLor.Tests
             using (Form form = new Form())
             {
                 NepaliDatePicker dtpNepali = new NepaliDatePicker();
-                form.Controls.Add(dtpNepali);
+                TextBox txtNext = new TextBox();
+                form.Controls.AddRange(new Control[] { dtpNepali, txtNext });
                 form.Show();
                 dtpNepali.Value = new DateTime(2026, 12, 13);
                 Assert.Equal("2083/08/27", dtpNepali.txtDate.Text);
@@ -65,6 +68,7 @@ namespace ZenroLor.Tests
                 HostKeyboard.Press(dtpNepali.dtpDate, Keys.Return, '\r');
                 Assert.Equal(1, intChanges);
                 Assert.Equal("2081/01/01", dtpNepali.txtDate.Text);
+                Assert.True(txtNext.Focused);
             }
         }
 

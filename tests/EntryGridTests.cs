@@ -17,11 +17,12 @@ namespace ZenroLor.Tests
         /// <summary>Keys go the way WinForms sends them: ProcessCmdKey first, then KeyDown and KeyUp.</summary>
         class KeyGrid : BrironexTrueDbGridNew
         {
-            public void Press(Keys k)
+            public void Press(Keys k, char ch = '\0')
             {
                 Message m = new Message();
                 if (ProcessCmdKey(ref m, k)) return;
                 OnKeyDown(new KeyEventArgs(k));
+                if (ch != '\0') OnKeyPress(new KeyPressEventArgs(ch));
                 OnKeyUp(new KeyEventArgs(k));
             }
         }
@@ -125,6 +126,9 @@ namespace ZenroLor.Tests
                 g.Press(Keys.Delete);
                 Assert.Equal(3, g.RowCount);
                 Assert.Equal(2, t.Rows[1]["ModeForm"]);
+                g.Row = 2;
+                g.Press(Keys.Control | Keys.OemMinus);
+                Assert.Equal(2, t.Rows[2]["ModeForm"]);
             }
         }
 
@@ -151,6 +155,26 @@ namespace ZenroLor.Tests
                 g.Columns["Product"].Text = "--New--";
                 g.UpdateData();
                 Assert.Equal("Barley", t.Rows[0]["Product"]);
+            }
+        }
+
+        [Fact]
+        public void TypingIntoAListColumnOpensItsListAndARefusedValueReopensIt()
+        {
+            using (Form form = new Form())
+            {
+                DataSet ds = new DataSet();
+                ds.Tables.Add(Items());
+                KeyGrid g = Show(form, ds, "Items");
+                ListDropDown dd = new ListDropDown { Items = 2 };
+                g.SetDropDown(dd, "Product");
+                g.Splits[0].DisplayColumns["Product"].Button = true;
+                g.Press(Keys.R, 'R');
+                Application.DoEvents();
+                Assert.Equal(new object[] { "R", true }, new object[] { g.Columns["Product"].Text, dd.DroppedDown });
+                g.Press(Keys.Tab);
+                Application.DoEvents();
+                Assert.Equal(new object[] { "R", true, "Rice" }, new object[] { g.Columns["Product"].Text, dd.DroppedDown, ds.Tables[0].Rows[0]["Product"] });
             }
         }
 
@@ -315,14 +339,15 @@ namespace ZenroLor.Tests
         [InlineData("%ls ", "Lentils")]
         [InlineData("r% ", "Rice,Rye")]
         [InlineData("br ", "Brown Rice")]
-        public void QuickFilterNarrowsToThePatternAndWidensWhenShorter(string filter, string shown)
+        [InlineData("r|ri|ri |ri|r|r ", "Rice,Rye")]
+        public void QuickFilterNarrowsToThePatternAndWidensWhenShorter(string keys, string shown)
         {
             using (Form form = new Form())
             {
                 KeyGrid g = Show(form, Items("Rice", "Rye", "Lentils", "Brown Rice"));
                 g.Columns["Product"].FilterText = "%brown rice% ";
                 Assert.Equal("Brown Rice", Shown(g));
-                g.Columns["Product"].FilterText = filter;
+                foreach (string filter in keys.Split('|')) g.Columns["Product"].FilterText = filter;
                 Assert.Equal(shown, Shown(g));
             }
         }

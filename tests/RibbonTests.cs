@@ -62,8 +62,11 @@ namespace ZenroLor.Tests
                     combo.SelectedValue = 2L;
                     Assert.Equal("Two", comboView.ComboBox.Text);
                     Assert.Equal(2L, combo.SelectedValue);
+                    int checkedChanges = 0;
+                    check.CheckedChanged += (s, e) => checkedChanges += s == check ? 1 : 100;
                     check.Checked = true;
                     Assert.True(((CheckBox)check.Control).Checked);
+                    Assert.Equal(1, checkedChanges);
                     textView.TextBox.Text = "12";
                     Assert.Equal("12", text.Text);
                 }

@@ -166,6 +166,11 @@ namespace ZenroLor.Tests
                 HostKeyboard.Type(txtAmount, "7.125");
                 txtNext.Focus();
                 Assert.Equal(7.13m, dtAmount.Rows[0]["Amount"]);
+                txtAmount.Focus();
+                txtAmount.SelectAll();
+                HostKeyboard.Press(txtAmount, Keys.Back, '\b');
+                Assert.Equal("0.00", txtAmount.Text);
+                Assert.Equal(0m, dtAmount.Rows[0]["Amount"]);
             }
         }
 
