@@ -413,13 +413,14 @@ namespace C1.Win.C1FlexGrid
         public object DataSource
         {
             get { return _dataSource; }
-            set { SetDataBinding(value, "", true); }
+            set { SetDataBinding(value, "", false); }
         }
 
         /// <summary>
         /// Fills one row per item of the list (a DataView, DataTable or DataSet with member),
-        /// writing each field into the column of the same Name. When only the fixed columns exist,
-        /// a column is first made for every field. Columns are always held.
+        /// writing each field into the column of the same Name. Unless holdColumns keeps them, the
+        /// columns are first made anew, one for every field; held columns are made only when just
+        /// the fixed ones exist.
         /// </summary>
         public void SetDataBinding(object dataSource, string dataMember, bool holdColumns)
         {
@@ -430,6 +431,10 @@ namespace C1.Win.C1FlexGrid
             if (list != null)
             {
                 PropertyDescriptorCollection props = ListBindingHelper.GetListItemProperties(list);
+                if (!holdColumns)
+                {
+                    Cols.Count = Cols.Fixed;
+                }
                 if (Cols.Count == Cols.Fixed)
                 {
                     foreach (PropertyDescriptor p in props)

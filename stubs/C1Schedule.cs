@@ -1,6 +1,7 @@
 // Stand-in for ComponentOne C1Schedule (C1.C1Schedule, C1.C1Schedule.Printing, C1.Win.C1Schedule),
 // which is not available here. It holds only the members this project calls: the calendar
-// settings, the print styles, a schedule control and a calendar built on MonthCalendar.
+// settings, the print styles, a schedule control painting a plain day view and a calendar built
+// on MonthCalendar.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -41,12 +42,41 @@ namespace C1.C1Schedule
         internal event EventHandler WeekStartChanged;
     }
 
-    /// <summary>A schedule control with its calendar and print settings.</summary>
+    /// <summary>
+    /// A schedule control with its calendar and print settings. It paints one plain day view of
+    /// today: a row per TimeScale step from StartDayTime to EndDayTime, labelled with its time,
+    /// shaded when today is not one of the WorkDays.
+    /// </summary>
     public class C1Schedule : Control, ISupportInitialize
     {
+        public C1Schedule()
+        {
+            ResizeRedraw = true;
+        }
+
         public CalendarInfo CalendarInfo { get; } = new CalendarInfo();
 
         public Printing.PrintInfo PrintInfo { get; } = new Printing.PrintInfo();
+
+        protected override void OnPaint(PaintEventArgs pe)
+        {
+            base.OnPaint(pe);
+            CalendarInfo ci = CalendarInfo;
+            if (ci.TimeScale <= TimeSpan.Zero) return;
+            int h = Font.Height + 4, y = 0;
+            Color back = ci.WorkDays.Contains(DateTime.Today.DayOfWeek) ? SystemColors.Window : SystemColors.ControlLight;
+            using (SolidBrush b = new SolidBrush(back))
+            using (Pen p = new Pen(SystemColors.ControlDark))
+            {
+                for (TimeSpan t = ci.StartDayTime; t < ci.EndDayTime && y < ClientSize.Height; t += ci.TimeScale, y += h)
+                {
+                    Rectangle rc = new Rectangle(0, y, ClientSize.Width - 1, h);
+                    pe.Graphics.FillRectangle(b, rc);
+                    pe.Graphics.DrawRectangle(p, rc);
+                    TextRenderer.DrawText(pe.Graphics, DateTime.Today.Add(t).ToString("t", ci.CultureInfo ?? CultureInfo.CurrentCulture), Font, rc, ForeColor, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
+                }
+            }
+        }
 
         void ISupportInitialize.BeginInit()
         {

@@ -100,6 +100,12 @@ namespace ZenroLor.Tests
                     Assert.Equal(180m, grid.Rows[2]["Amount"]);
                     Assert.Equal(new[] { "Article", "Rice", "Lentils" }.Max(t => TextRenderer.MeasureText(t, grid.Font).Width) + 4, grid.Cols[1].WidthDisplay);
                     Assert.Equal(130, grid.Cols[2].WidthDisplay);
+
+                    DataSet dsCustomers = new DataSet();
+                    dsCustomers.Tables.Add("Customers").Columns.Add("Customer", typeof(string));
+                    dsCustomers.Tables[0].Rows.Add("Asha Traders");
+                    grid.AssignDataSource(dsCustomers, "Customers");
+                    Assert.Equal(new object[] { 2, "Customer", "Asha Traders" }, new[] { grid.Cols.Count, grid.Cols[1].Name, grid.Rows[1][1] });
                 }
             }
             finally
