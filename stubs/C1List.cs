@@ -191,13 +191,15 @@ namespace C1.Win.C1List
 
     /// <summary>
     /// Drop-down list combo. Row and Bookmark are the selected index. In AddItem mode the rows
-    /// added are the combo's own table, one column per separated part.
+    /// added are the combo's own table, one column per separated part. With AutoCompletion a typed
+    /// character completes the text to the first row starting with it; F4 opens and closes the list.
     /// </summary>
     public class C1Combo : ComboBox, ISupportInitialize
     {
         private DataTable addedItems;
         private BindingContext ownContext;
         private bool openCancelled;
+        private bool typing;
 
         public C1Combo()
         {
@@ -337,6 +339,67 @@ namespace C1.Win.C1List
                 }
             }
             openCancelled = false;
+        }
+
+        /// <summary>
+        /// No selection stays no selection: a bound list under Mono moves its position with the
+        /// selection and, as the position cannot be -1, puts row 0 back (e.g. for a SelectedValue no
+        /// row holds).
+        /// </summary>
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            int index = SelectedIndex;
+            base.OnSelectedIndexChanged(e);
+            if (index == -1 && SelectedIndex != -1)
+            {
+                SelectedIndex = -1;
+            }
+        }
+
+        /// <summary>
+        /// F4 (after the KeyDown subscribers) opens a closed list and closes an open one.
+        /// </summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (!e.Handled && e.KeyData == Keys.F4)
+            {
+                DroppedDown = !DroppedDown;
+                e.Handled = true;
+            }
+        }
+
+        /// <summary>
+        /// The text change that follows a typed character, before the key's release, is the typing.
+        /// </summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            typing = AutoCompletion && !char.IsControl(e.KeyChar);
+        }
+
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            typing = false;
+            base.OnKeyUp(e);
+        }
+
+        /// <summary>
+        /// A typed character that lands at the end of the text completes it to the first row that
+        /// starts with the text, selects that row and leaves the completed tail selected.
+        /// </summary>
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            int typed = SelectionStart;
+            int index = typing && typed == Text.Length ? FindString(Text) : -1;
+            typing = false;
+            if (index >= 0)
+            {
+                SelectedIndex = index;
+                Text = GetItemText(Items[index]);
+                Select(typed, Text.Length - typed);
+            }
         }
 
         void ISupportInitialize.BeginInit()

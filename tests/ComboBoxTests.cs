@@ -40,6 +40,15 @@ namespace ZenroLor.Tests
                 ProcessCmdKey(ref msg, key);
             }
 
+            /// <summary>A typed letter: the reload key, the character, then the key's release.</summary>
+            public void Press(char c)
+            {
+                Type((Keys)char.ToUpper(c));
+                Message msg = Message.Create(Handle, 0x102, (IntPtr)c, IntPtr.Zero);
+                WndProc(ref msg);
+                Up((Keys)char.ToUpper(c));
+            }
+
             public void Down(Keys key) { OnKeyDown(new KeyEventArgs(key)); }
             public void Up(Keys key) { OnKeyUp(new KeyEventArgs(key)); }
 
@@ -101,6 +110,27 @@ namespace ZenroLor.Tests
                 next.Focus();
                 Assert.Equal(new[] { 1, 1, 1 }, new[] { changes, commits, leaves });
                 Assert.Equal(15L, combo.OldValue);
+            }
+        }
+
+        [Fact]
+        public void TypingAPrefixCompletesToItsRowAndLeavingReportsItsId()
+        {
+            ItemCombo combo = new ItemCombo();
+            combo.Source.Rows.Clear();
+            combo.Source.Rows.Add(11L, "Apple", "admin");
+            combo.Source.Rows.Add(22L, "Banana", "admin");
+            combo.Source.Rows.Add(33L, "Cherry", "admin");
+            TextBox next;
+            using (Show(combo, out next))
+            {
+                List<object> changes = new List<object>();
+                combo.ValueChange += (s, e) => changes.Add(combo.SelectedValue);
+                combo.Press('c');
+                combo.Press('h');
+                Assert.Equal(new object[] { "Cherry", 2, 4 }, new object[] { combo.Text, combo.SelectionStart, combo.SelectionLength });
+                next.Focus();
+                Assert.Equal(new object[] { 33L }, changes);
             }
         }
 
@@ -233,6 +263,8 @@ namespace ZenroLor.Tests
             combo.SetSelectedValueOnValueChange(3L);
             Assert.Equal(3, changes);
             Assert.Equal("A02", combo.Text);
+            combo.SetSelectedValue(999L);
+            Assert.Equal(new object[] { 3, -1 }, new object[] { changes, combo.SelectedIndex });
         }
 
         [Fact]
@@ -292,7 +324,10 @@ namespace ZenroLor.Tests
                 combo.Up(Keys.Return);
                 Assert.True(combo.DroppedDown);
                 Assert.True(combo.Focused);
-                combo.DroppedDown = false;
+                combo.SelectedIndex = 1;
+                combo.Up(Keys.Return);
+                Application.DoEvents();
+                Assert.False(combo.DroppedDown);
                 combo.Down(Keys.Escape);
                 Assert.False(form.Visible);
             }
