@@ -251,8 +251,9 @@ namespace ZenroLor
                     }
             }
             // The rest runs only on user edits. A programmatic Value set fills the text through
-            // the property instead.
-            if (dtpDate.Focused || dtpDate.Calendar.Focused || btnExit.Focused)
+            // the property instead. A BS date typed in txtDate commits as it is left, while under
+            // Mono txtDate still has the focus and btnExit never gets it.
+            if (dtpDate.Focused || dtpDate.Calendar.Focused || btnExit.Focused || txtDate.Focused)
             {
 
                 if (dtpDate.Value == DBNull.Value || dtpDate.Value.ToString()=="")

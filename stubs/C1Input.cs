@@ -198,10 +198,15 @@ namespace C1.Win.C1Input
     }
 
     /// <summary>
-    /// Text box whose Value is its text; ValueChanged follows TextChanged.
+    /// Text box whose Value is its text. Typing follows EditMask ('#' a digit, other characters
+    /// literals). ValueChanged is raised at once for text set by code, and for the user's typing
+    /// when the box is left.
     /// </summary>
     public class C1TextBox : TextBox, ISupportInitialize
     {
+        private string committed = "";
+        private bool setByCode;
+
         public C1TextBox()
         {
             MaskInfo = new MaskInfo();
@@ -218,12 +223,77 @@ namespace C1.Win.C1Input
             set { Text = Convert.ToString(value); }
         }
 
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                setByCode = true;
+                base.Text = value;
+                setByCode = false;
+            }
+        }
+
+        /// <summary>
+        /// A typed character goes to the mask place at the caret: a digit to a '#' place, with the
+        /// literals before it put in (or typed over where already there); nothing past the mask.
+        /// </summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (e.Handled || ReadOnly || string.IsNullOrEmpty(EditMask) || char.IsControl(e.KeyChar))
+            {
+                return;
+            }
+            e.Handled = true;
+            int at = SelectionStart;
+            string text = base.Text.Remove(at, SelectionLength);
+            string put = "";
+            while (at + put.Length < EditMask.Length && EditMask[at + put.Length] != '#' && EditMask[at + put.Length] != e.KeyChar)
+            {
+                put += EditMask[at + put.Length];
+            }
+            int place = at + put.Length;
+            if (place < EditMask.Length && (EditMask[place] != '#' || char.IsDigit(e.KeyChar)))
+            {
+                put += e.KeyChar;
+                int over = 0;
+                while (over < put.Length && at + over < text.Length && text[at + over] == put[over] && EditMask[at + over] != '#')
+                {
+                    over++;
+                }
+                if (text.Length - over + put.Length <= EditMask.Length)
+                {
+                    base.Text = text.Substring(0, at) + put + text.Substring(at + over);
+                    SelectionStart = at + put.Length;
+                }
+            }
+        }
+
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
-            if (ValueChanged != null)
+            if (setByCode || !Focused)
             {
-                ValueChanged(this, e);
+                Commit();
+            }
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            Commit();
+            base.OnLeave(e);
+        }
+
+        private void Commit()
+        {
+            if (Text != committed)
+            {
+                committed = Text;
+                if (ValueChanged != null)
+                {
+                    ValueChanged(this, EventArgs.Empty);
+                }
             }
         }
 

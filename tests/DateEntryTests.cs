@@ -56,17 +56,24 @@ namespace ZenroLor.Tests
                 form.Show();
                 dtpNepali.Value = new DateTime(2026, 12, 13);
                 Assert.Equal("2083/08/27", dtpNepali.txtDate.Text);
-                dtpNepali.txtDate.Focus();
-                dtpNepali.txtDate.SelectAll();
-                HostKeyboard.Type(dtpNepali.txtDate, "2046/09/17");
-                Assert.Equal(new DateTime(1990, 1, 1), dtpNepali.Value);
                 int intChanges = 0;
                 dtpNepali.ValueChange += (sender, e) => intChanges++;
+                foreach (string typed in new[] { "20460917x9", "2046/09/17" })
+                {
+                    dtpNepali.txtDate.Focus();
+                    dtpNepali.txtDate.SelectAll();
+                    HostKeyboard.Type(dtpNepali.txtDate, typed);
+                    Assert.Equal("2046/09/17", dtpNepali.txtDate.Text);
+                    HostKeyboard.Press(dtpNepali.txtDate, Keys.Return, '\r');
+                    Assert.Equal(new DateTime(1990, 1, 1), dtpNepali.Value);
+                    Assert.Equal(1, intChanges);
+                    Assert.True(txtNext.Focused);
+                }
                 dtpNepali.dtpDate.Focus();
                 dtpNepali.dtpDate.SelectAll();
                 HostKeyboard.Type(dtpNepali.dtpDate, "13/04/2024");
                 HostKeyboard.Press(dtpNepali.dtpDate, Keys.Return, '\r');
-                Assert.Equal(1, intChanges);
+                Assert.Equal(2, intChanges);
                 Assert.Equal("2081/01/01", dtpNepali.txtDate.Text);
                 Assert.True(txtNext.Focused);
             }
