@@ -1,12 +1,14 @@
 // Stand-in for ComponentOne C1.Win.C1Ribbon, which is not available here. It holds only the members
-// this project calls. The ribbon shows the first tab's groups' items and the config toolbar's items
-// as plain WinForms child controls, left to right.
+// this project calls, plus the value a host reads from each ribbon input (date, time, toggle, check
+// box). The ribbon shows the first tab's groups' items and the config toolbar's items as plain
+// WinForms child controls, left to right.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace C1.Win.C1Ribbon
@@ -126,7 +128,16 @@ namespace C1.Win.C1Ribbon
         public RibbonCollection<RibbonTab> Tabs { get; private set; }
         public ToolTipSettings ToolTipSettings { get; private set; }
         public FontPadding FontPadding { get; set; }
-        public bool Selectable { get; set; }
+
+        /// <summary>
+        /// When false the ribbon itself takes no focus; its items' views still do when used.
+        /// </summary>
+        public bool Selectable
+        {
+            get { return GetStyle(ControlStyles.Selectable); }
+            set { SetStyle(ControlStyles.Selectable, value); }
+        }
+
         public bool SupportsKeyTips { get; set; }
 
         public RibbonConfigToolBar ConfigToolBarHolder
@@ -226,13 +237,15 @@ namespace C1.Win.C1Ribbon
     }
 
     /// <summary>
-    /// A ribbon element. View is the plain control that shows it in the ribbon; Name, Text and
-    /// Visible act on it.
+    /// A ribbon element. View is the plain control that shows it in the ribbon; Name, Text,
+    /// Visible and ToolTip act on it.
     /// </summary>
     public class RibbonItem : Component
     {
         private bool visible = true;
         private Image largeImage;
+        private string toolTip;
+        private System.Windows.Forms.ToolTip viewToolTip;
         internal readonly Control View;
         internal object Owner;
 
@@ -288,7 +301,7 @@ namespace C1.Win.C1Ribbon
         }
 
         /// <summary>
-        /// Shown as the image of a button's view.
+        /// Shown as the image of a button's (or toggle button's) view.
         /// </summary>
         public Image LargeImage
         {
@@ -296,14 +309,27 @@ namespace C1.Win.C1Ribbon
             set
             {
                 largeImage = value;
-                if (View is Button)
+                if (View is ButtonBase)
                 {
-                    ((Button)View).Image = value;
+                    ((ButtonBase)View).Image = value;
                 }
             }
         }
 
-        public string ToolTip { get; set; }
+        /// <summary>
+        /// Shown, without its markup tags, as the tooltip of the item's view.
+        /// </summary>
+        public string ToolTip
+        {
+            get { return toolTip; }
+            set
+            {
+                toolTip = value;
+                viewToolTip = viewToolTip ?? new System.Windows.Forms.ToolTip();
+                viewToolTip.SetToolTip(View, value == null ? null : Regex.Replace(value, "<[^>]*>", ""));
+            }
+        }
+
         public object Tag { get; set; }
         public Font Font { get; set; }
         public FontPadding FontPadding { get; set; }
@@ -388,12 +414,40 @@ namespace C1.Win.C1Ribbon
         }
     }
 
+    /// <summary>
+    /// Shows as a CheckBox that looks like a button; a click flips Pressed and goes through OnClick.
+    /// </summary>
     public class RibbonToggleButton : RibbonItem
     {
+        public RibbonToggleButton()
+            : base(new CheckBox { Appearance = Appearance.Button, AutoSize = true, TabStop = false })
+        {
+            View.Click += (sender, e) => OnClick(e);
+        }
+
+        public bool Pressed
+        {
+            get { return ((CheckBox)View).Checked; }
+            set { ((CheckBox)View).Checked = value; }
+        }
     }
 
+    /// <summary>
+    /// Shows as a CheckBox; a click flips Checked and goes through OnClick.
+    /// </summary>
     public class RibbonCheckBox : RibbonItem
     {
+        public RibbonCheckBox()
+            : base(new CheckBox { AutoSize = true })
+        {
+            View.Click += (sender, e) => OnClick(e);
+        }
+
+        public bool Checked
+        {
+            get { return ((CheckBox)View).Checked; }
+            set { ((CheckBox)View).Checked = value; }
+        }
     }
 
     public class RibbonLabel : RibbonItem
@@ -409,20 +463,19 @@ namespace C1.Win.C1Ribbon
     }
 
     /// <summary>
-    /// Shows as a label and a TextBox side by side; the box's key presses go through OnKeyPress,
-    /// where setting Handled refuses the key.
+    /// Shows as a label of LabelWidth and an input box of TextAreaWidth side by side (the view of
+    /// the text box, date picker and time picker).
     /// </summary>
-    public class RibbonTextBox : RibbonItem
+    public abstract class RibbonLabelledBox<TBox> : RibbonItem where TBox : Control, new()
     {
         private readonly System.Windows.Forms.Label label = new System.Windows.Forms.Label { TextAlign = ContentAlignment.MiddleLeft };
-        private readonly TextBox box = new TextBox();
+        internal readonly TBox Box = new TBox();
 
-        public RibbonTextBox()
+        internal RibbonLabelledBox()
             : base(new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false })
         {
             View.Controls.Add(label);
-            View.Controls.Add(box);
-            box.KeyPress += (sender, e) => OnKeyPress(e);
+            View.Controls.Add(Box);
         }
 
         public string Label
@@ -439,26 +492,38 @@ namespace C1.Win.C1Ribbon
 
         public int TextAreaWidth
         {
-            get { return box.Width; }
-            set { box.Width = value; }
+            get { return Box.Width; }
+            set { Box.Width = value; }
+        }
+    }
+
+    /// <summary>
+    /// Shows as a label and a TextBox side by side; the box's key presses go through OnKeyPress,
+    /// where setting Handled refuses the key.
+    /// </summary>
+    public class RibbonTextBox : RibbonLabelledBox<TextBox>
+    {
+        public RibbonTextBox()
+        {
+            Box.KeyPress += (sender, e) => OnKeyPress(e);
         }
 
         public override string Text
         {
-            get { return box.Text; }
-            set { box.Text = value; }
+            get { return Box.Text; }
+            set { Box.Text = value; }
         }
 
         public int MaxLength
         {
-            get { return box.MaxLength; }
-            set { box.MaxLength = value; }
+            get { return Box.MaxLength; }
+            set { Box.MaxLength = value; }
         }
 
         public HorizontalAlignment TextAlign
         {
-            get { return box.TextAlign; }
-            set { box.TextAlign = value; }
+            get { return Box.TextAlign; }
+            set { Box.TextAlign = value; }
         }
 
         /// <summary>
@@ -469,21 +534,53 @@ namespace C1.Win.C1Ribbon
         }
     }
 
-    public class RibbonDatePicker : RibbonItem
+    /// <summary>
+    /// Shows as a label and a DateTimePicker showing its date in Format; Value is that date (its
+    /// day, without the time).
+    /// </summary>
+    public class RibbonDatePicker : RibbonLabelledBox<DateTimePicker>
     {
-        public string Label { get; set; }
-        public int LabelWidth { get; set; }
-        public int TextAreaWidth { get; set; }
-        public string Format { get; set; }
+        public RibbonDatePicker()
+        {
+            Box.Format = DateTimePickerFormat.Custom;
+        }
+
+        public string Format
+        {
+            get { return Box.CustomFormat; }
+            set { Box.CustomFormat = value; }
+        }
+
+        public DateTime Value
+        {
+            get { return Box.Value.Date; }
+            set { Box.Value = value; }
+        }
     }
 
-    public class RibbonTimePicker : RibbonItem
+    /// <summary>
+    /// Shows as a label and an up-down DateTimePicker showing its time in Format; Value is that
+    /// time of day.
+    /// </summary>
+    public class RibbonTimePicker : RibbonLabelledBox<DateTimePicker>
     {
-        public string Label { get; set; }
-        public int LabelWidth { get; set; }
-        public int TextAreaWidth { get; set; }
-        public string Format { get; set; }
-        public TimeSpan Value { get; set; }
+        public RibbonTimePicker()
+        {
+            Box.Format = DateTimePickerFormat.Custom;
+            Box.ShowUpDown = true;
+        }
+
+        public string Format
+        {
+            get { return Box.CustomFormat; }
+            set { Box.CustomFormat = value; }
+        }
+
+        public TimeSpan Value
+        {
+            get { return Box.Value.TimeOfDay; }
+            set { Box.Value = Box.Value.Date + value; }
+        }
     }
 
     /// <summary>

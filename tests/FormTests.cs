@@ -37,6 +37,13 @@ namespace ZenroLor.Tests
                 Message msg = Message.Create(Handle, 0x101, (IntPtr)Keys.Up, IntPtr.Zero);
                 ProcessKeyPreview(ref msg);
             }
+
+            /// <summary>Up's key-down as the message loop hands it to the focused control.</summary>
+            public void UpDown(Control focused)
+            {
+                Message msg = Message.Create(focused.Handle, 0x100, (IntPtr)Keys.Up, IntPtr.Zero);
+                focused.PreProcessMessage(ref msg);
+            }
         }
 
         class PlainForm : BrironexForm
@@ -109,6 +116,8 @@ namespace ZenroLor.Tests
                 control.Focus();
                 if (kind == "open combo")
                     ((ComboBox)control).DroppedDown = true;
+                form.UpDown(control);
+                Assert.False(form.Ribbon.ContainsFocus);
                 form.Up();
                 Assert.Equal(!keeps, before.Focused);
             }
