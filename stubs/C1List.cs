@@ -371,11 +371,16 @@ namespace C1.Win.C1List
 
         /// <summary>
         /// The text change that follows a typed character, before the key's release, is the typing.
+        /// Return is handled here so that Mono's text box does not drop the chosen row.
         /// </summary>
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             base.OnKeyPress(e);
             typing = AutoCompletion && !char.IsControl(e.KeyChar);
+            if (e.KeyChar == '\r')
+            {
+                e.Handled = true;
+            }
         }
 
         protected override void OnKeyUp(KeyEventArgs e)

@@ -40,13 +40,14 @@ namespace ZenroLor.Tests
                 ProcessCmdKey(ref msg, key);
             }
 
-            /// <summary>A typed letter: the reload key, the character, then the key's release.</summary>
+            /// <summary>A typed key: the reload key, the character, then the key's release.</summary>
             public void Press(char c)
             {
                 Type((Keys)char.ToUpper(c));
                 Message msg = Message.Create(Handle, 0x102, (IntPtr)c, IntPtr.Zero);
                 WndProc(ref msg);
-                Up((Keys)char.ToUpper(c));
+                msg = Message.Create(Handle, 0x101, (IntPtr)char.ToUpper(c), IntPtr.Zero);
+                WndProc(ref msg);
             }
 
             public void Down(Keys key) { OnKeyDown(new KeyEventArgs(key)); }
@@ -114,7 +115,7 @@ namespace ZenroLor.Tests
         }
 
         [Fact]
-        public void TypingAPrefixCompletesToItsRowAndLeavingReportsItsId()
+        public void TypingAPrefixCompletesToItsRowAndReturnKeepsItAndReportsItsId()
         {
             ItemCombo combo = new ItemCombo();
             combo.Source.Rows.Clear();
@@ -129,7 +130,8 @@ namespace ZenroLor.Tests
                 combo.Press('c');
                 combo.Press('h');
                 Assert.Equal(new object[] { "Cherry", 2, 4 }, new object[] { combo.Text, combo.SelectionStart, combo.SelectionLength });
-                next.Focus();
+                combo.Press('\r');
+                Assert.Equal(new object[] { "Cherry", 33L, true }, new object[] { combo.Text, combo.SelectedValue, next.Focused });
                 Assert.Equal(new object[] { 33L }, changes);
             }
         }
