@@ -54,6 +54,7 @@ namespace ZenroLor
             : base(new BrironexCheckBox())
         {
             SetProperties(Name, Text, true, TabIndex);
+            ((BrironexCheckBox)this.Control).CheckedChanged += new EventHandler(BrironexCheckBoxHost_CheckedChanged);
         }
 
         /// <summary>

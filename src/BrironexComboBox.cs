@@ -682,6 +682,10 @@ namespace ZenroLor
                             strPrefixText += ((char)(int)((Keys)KeyData)).ToString();
                         }
                     }
+                    // Back with nothing selected deletes the character left of the caret, so the
+                    // prefix leaves it out.
+                    else if (SelectionLength == 0 && SelectionStart > 0 && this.Text != string.Empty)
+                        strPrefixText = strPrefixText.Substring(0, strPrefixText.Length - 1);
                 }
                 pPrefix = strPrefixText;
                 // The pattern always ends in %, even when the prefix is empty.
@@ -805,8 +809,7 @@ namespace ZenroLor
         }
 
         /// <summary>
-        /// Like GetddList, but it always selects row 1 and copies that row's display text into the
-        /// box.
+        /// Like GetddList, but it also copies the first record's display text into the box.
         /// </summary>
         public void GetddListByID()
         {
@@ -834,12 +837,13 @@ namespace ZenroLor
                         this.DropDownWidth = this.Splits[0].DisplayColumns[this.DisplayMember].Width + 25;
                     }
                 }
-                if (this.ListCount > 1)
+                // Row 0 is --New-- when it is required, so the first record is row 1, else row 0.
+                int FirstRow = IsNewRequired == true ? 1 : 0;
+                if (this.ListCount > FirstRow)
                 {
-                    // Row 1 is used whether or not --New-- occupies row 0.
-                    this.Row = 1;
-                    this.Bookmark = 1;
-                    LastRow = 1;
+                    this.Row = FirstRow;
+                    this.Bookmark = FirstRow;
+                    LastRow = FirstRow;
                     SelectedItem = GeneralClass.BrironexConvert.ToString(this.Columns[DisplayMember].Value);
                 }
                 this.ExtendRightColumn = true;

@@ -101,7 +101,7 @@ namespace ZenroLor
         }
 
         /// <summary>
-        /// Same normalisation as on leave, but without the date check.
+        /// Same normalisation as on leave, but without the date check. An empty box gives "".
         /// </summary>
         private void FormatedText()
         {
@@ -112,6 +112,7 @@ namespace ZenroLor
 
             if (this.Text == "  /  /")
             {
+                varFormatedText = "";
             }
             else
             {

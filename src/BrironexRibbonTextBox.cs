@@ -120,6 +120,11 @@ namespace ZenroLor
                         this.Text = "-" + Text;
                     }
                 }
+                // Allows a single decimal point, as in percentage mode.
+                if (key == 46 && this.Text.Contains("."))
+                {
+                    e.Handled = true;
+                }
             }
             else if (IsPercentage)
             {

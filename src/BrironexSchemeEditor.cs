@@ -79,9 +79,9 @@ namespace ZenroLor
                     else
                     {
                         // When only one side has a dot, the caret position decides which part the
-                        // new dot would join. Continuing the example, a dot is rejected left of
-                        // '+' and accepted right of it.
-                        if(this.SelectionStart < this.Text.IndexOf('+') && intFrontCount > 1)
+                        // new dot would join; a caret just before '+' joins the front. Continuing
+                        // the example, a dot is rejected left of '+' and accepted right of it.
+                        if(this.SelectionStart <= this.Text.IndexOf('+') && intFrontCount > 1)
                         {
                             return true;
                         }

@@ -76,8 +76,8 @@ namespace ZenroLor
             this.Size = new System.Drawing.Size(width, height);
             this.Name = Name;
             this.TabIndex = TabIndex;
-            this.IsNumeric = IsNumeric;
             this.DecimalPlace = Decimals;
+            this.IsNumeric = IsNumeric;
             this.TabStop = TabStop;
             this.Enabled = Enabled;
             this.Tag = Tag;
@@ -127,10 +127,11 @@ namespace ZenroLor
                 {
                     e.Handled = true;
                 }
-                // A minus key adds a leading "-" to the whole value instead of inserting at the
-                // caret. If a "-" is already there it does nothing. When the whole text is
-                // selected, the key press goes through and replaces the selection.
-                if (KeyAscii == 45)
+                // When negatives are allowed, a minus key adds a leading "-" to the whole value
+                // instead of inserting at the caret. If a "-" is already there it does nothing.
+                // When the whole text is selected, the key press goes through and replaces the
+                // selection.
+                if (KeyAscii == 45 && this.IsNegative)
                 {
                     if (this.SelectionLength != this.Text.Length)
                     {

@@ -43,6 +43,11 @@ namespace ZenroLor
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
+        /// <summary>
+        /// Label font shared by every host, so layout passes create no fonts.
+        /// </summary>
+        private static readonly System.Drawing.Font LabelFont = new System.Drawing.Font("Microsoft Sans Serif", 8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+
         #endregion
 
         #region コンストラクタ
@@ -303,11 +308,11 @@ namespace ZenroLor
             {
                 // The hosted control's width is the label width plus the box width plus 5, and its
                 // height is fixed at 21. The box starts 4 px after the label. Example: label 60
-                // and box 100 give a width of 165, with the box at x = 64. The label font is
-                // rebuilt on every layout pass.
+                // and box 100 give a width of 165, with the box at x = 64. The label gets the one
+                // shared label font on every layout pass.
                 this.Control.Size = new System.Drawing.Size(((ZenroLor.TextBoxRibbon)this.Control).lblTextLabel.Width + ((ZenroLor.TextBoxRibbon)this.Control).TextBox.Width + 5, 21);
                 ((ZenroLor.TextBoxRibbon)this.Control).TextBox.Location = new System.Drawing.Point(((ZenroLor.TextBoxRibbon)this.Control).lblTextLabel.Width + 4, 0);
-                ((ZenroLor.TextBoxRibbon)this.Control).lblTextLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                ((ZenroLor.TextBoxRibbon)this.Control).lblTextLabel.Font = LabelFont;
             }
 
         }

@@ -13,6 +13,7 @@ namespace ZenroLor
     public class NepaliDatePicker : BrironexUserControl, ISupportInitialize
     {
         private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.ToolTip toolTip;
         public C1BrironexDateTimePicker dtpDate;
         public C1.Win.C1Input.C1TextBox txtDate;
         public BrironexButton btnExit;
@@ -284,7 +285,9 @@ namespace ZenroLor
         }
         private void txtDate_MouseHover(object sender, EventArgs e)
         {
-            System.Windows.Forms.ToolTip toolTip = new System.Windows.Forms.ToolTip();
+            // One tooltip, owned by components, serves every hover and goes at dispose.
+            if (toolTip == null)
+                toolTip = new System.Windows.Forms.ToolTip(components);
             toolTip.SetToolTip(this.txtDate, dtpDate.Text);
         }
         /// <summary>

@@ -129,6 +129,11 @@ namespace ZenroLor.Tests
                 combo.ValueChange += (s, e) => changes.Add(combo.SelectedValue);
                 combo.Press('c');
                 combo.Press('h');
+                combo.Press('\b');
+                combo.Press('\b');
+                Assert.Equal(new[] { "C% 15", "CH% 15", "Ch% 15", "C% 15" }, combo.Loads);
+                Assert.Equal("C", combo.Text);
+                combo.Press('h');
                 Assert.Equal(new object[] { "Cherry", 2, 4 }, new object[] { combo.Text, combo.SelectionStart, combo.SelectionLength });
                 combo.Press('\r');
                 Assert.Equal(new object[] { "Cherry", 33L, true }, new object[] { combo.Text, combo.SelectedValue, next.Focused });
@@ -145,6 +150,9 @@ namespace ZenroLor.Tests
             Assert.Single(combo.dtList.Select("Name = '--New--'"));
             Assert.Equal(4, combo.ListCount);
             Assert.Equal("A00", combo.Text);
+            ItemCombo single = new ItemCombo { IsNewRequired = false, dtList = ItemTable(2) };
+            single.GetddListByID();
+            Assert.Equal(new object[] { "A00", 1L }, new object[] { single.Text, single.SelectedValue });
         }
 
         [Fact]

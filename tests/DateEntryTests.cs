@@ -24,6 +24,8 @@ namespace ZenroLor.Tests
                 txtNext.Focus();
                 Assert.Equal(shown, txtDate.Text);
                 Assert.Equal(formated, txtDate.FormatedDate);
+                txtDate.Text = "";
+                Assert.Equal("", txtDate.FormatedDate);
             }
         }
 

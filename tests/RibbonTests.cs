@@ -67,6 +67,10 @@ namespace ZenroLor.Tests
                     check.Checked = true;
                     Assert.True(((CheckBox)check.Control).Checked);
                     Assert.Equal(1, checkedChanges);
+                    BrironexCheckBoxHost credit = new BrironexCheckBoxHost("chkCredit", "Cust", 2);
+                    credit.CheckedChanged += (s, e) => checkedChanges += s == credit ? 1 : 100;
+                    credit.Checked = true;
+                    Assert.Equal(2, checkedChanges);
                     textView.TextBox.Text = "12";
                     Assert.Equal("12", text.Text);
                 }

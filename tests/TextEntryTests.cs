@@ -103,6 +103,7 @@ namespace ZenroLor.Tests
         [Theory]
         [InlineData("Decimal", "12.3.45a-", "-12.35")]
         [InlineData("NonNegative", "-12.5", "12.5")]
+        [InlineData("NonNegative", "12-5", "125")]
         [InlineData("Int", "-12.5a3", "1253")]
         [InlineData("LongInt", "1234567890123456", "1234567890123456")]
         [InlineData("Percent", "1/2.3.45", "12.35")]
