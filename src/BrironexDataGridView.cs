@@ -211,8 +211,8 @@ namespace ZenroLor
         /// <summary>
         /// With MasterID 0 it selects the last table row and makes its first-column value the
         /// DisplayRow. Otherwise it re-finds DisplayRow. If that is not found, MasterID is cleared
-        /// and the last-row branch runs. An empty table changes nothing. Errors are shown in a
-        /// message box.
+        /// and the last-row branch runs; a last row that is not found selects nothing. An empty
+        /// table changes nothing. Errors are shown in a message box.
         /// </summary>
         public void SetActiveRows()
         {
@@ -238,7 +238,7 @@ namespace ZenroLor
                         this.Rows[ActiveRow].Selected = true;
                         this.CurrentCell = this.Rows[ActiveRow].Cells[varFieldName1];
                     }
-                    else
+                    else if (MasterID != 0)
                     {
                         MasterID = 0;
                         SetActiveRows();

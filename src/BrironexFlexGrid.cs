@@ -119,13 +119,15 @@ namespace ZenroLor
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.BrironexFlexGrid_KeyUp);
             this.BeforeResizeColumn += new C1.Win.C1FlexGrid.RowColEventHandler(this.BrironexFlexGrid_BeforeResizeColumn);
             this.BeforeResizeRow += new C1.Win.C1FlexGrid.RowColEventHandler(BrironexFlexGrid_BeforeResizeRow);
+            this.AfterResizeRow += new C1.Win.C1FlexGrid.RowColEventHandler(this.BrironexFlexGrid_BeforeResizeColumn);
 
             PrintInfo.UseGridColors = false;
         }
 
         /// <summary>
         /// Switching to RowsUniform before a row drag makes the new height apply to all rows. The
-        /// column handler switches back to Both so column drags stay per column.
+        /// column handler, also run after the row drag, switches back to Both so columns can be
+        /// dragged again, each on its own.
         /// </summary>
         private void BrironexFlexGrid_BeforeResizeRow(object sender, RowColEventArgs e)
         {            
@@ -201,7 +203,7 @@ namespace ZenroLor
 
                 // Integer and decimal columns are right-aligned, but only decimal columns get a
                 // format.
-                if (dataColumn.DataType == typeof(decimal) || dataColumn.DataType == typeof(int) || dataColumn.DataType == typeof(int) || dataColumn.DataType == typeof(long))
+                if (dataColumn.DataType == typeof(decimal) || dataColumn.DataType == typeof(int) || dataColumn.DataType == typeof(short) || dataColumn.DataType == typeof(long))
                 {
                     this.Cols[y].TextAlignFixed = TextAlignEnum.RightTop;
                     this.Cols[y].TextAlign = TextAlignEnum.RightTop;

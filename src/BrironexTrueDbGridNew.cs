@@ -76,6 +76,7 @@ namespace ZenroLor
         public bool IsDelRowVisible = true;
         public long pFKProdID = 0;
         public long pFKLinkedProdID = 0;
+        Font fntModeForm;
         bool WithModeForm = false;
         public bool IsProductMendatory = false;
         public string RefField = "";
@@ -637,7 +638,7 @@ namespace ZenroLor
                     // belong to the table and is refused.
                     if (Row > dtGrid.Rows.Count) e.Cancel = true;
 
-                    if (e.Cancel == false && (e.Column.DataColumn.DataField == "FKProdID" || e.Column.DataColumn.DataField == "Qty" || e.Column.DataColumn.DataField == "QtyUnit" || e.Column.DataColumn.DataField == "QtyUnitDesc" || e.Column.DataColumn.DataField == "FreeQty" || e.Column.DataColumn.DataField == "FreeQtyUnit") || e.Column.DataColumn.DataField == "FreeQtyUnitDesc")
+                    if (e.Cancel == false && (e.Column.DataColumn.DataField == "FKProdID" || e.Column.DataColumn.DataField == "Qty" || e.Column.DataColumn.DataField == "QtyUnit" || e.Column.DataColumn.DataField == "QtyUnitDesc" || e.Column.DataColumn.DataField == "FreeQty" || e.Column.DataColumn.DataField == "FreeQtyUnit" || e.Column.DataColumn.DataField == "FreeQtyUnitDesc"))
                     {
                         // Linked-product checks need a row past the first (Row > 0), a ModeForm
                         // column, and both FKProdID and FKLinkedProdID columns.
@@ -698,7 +699,7 @@ namespace ZenroLor
                                         }
                                     }
                                 }
-                                else if (bl && (e.Column.DataColumn.DataField == "Qty" || e.Column.DataColumn.DataField == "QtyUnit" || e.Column.DataColumn.DataField == "QtyUnitDesc" || e.Column.DataColumn.DataField == "FreeQty" || e.Column.DataColumn.DataField == "FreeQtyUnit") || e.Column.DataColumn.DataField == "FreeQtyUnitDesc")
+                                else if (bl && (e.Column.DataColumn.DataField == "Qty" || e.Column.DataColumn.DataField == "QtyUnit" || e.Column.DataColumn.DataField == "QtyUnitDesc" || e.Column.DataColumn.DataField == "FreeQty" || e.Column.DataColumn.DataField == "FreeQtyUnit" || e.Column.DataColumn.DataField == "FreeQtyUnitDesc"))
                                 {
                                     long xFKProdID = 0;
                                     xFKProdID = Convert.ToInt64(((DataRowView)this[Row]).Row["FKProdID"]);
@@ -970,6 +971,7 @@ namespace ZenroLor
                         SaveLayout(FileName);
                     }
                 }
+                SaveExl.Dispose();
             }
             else if (e.ClickedItem.Name == mnuItemImportGridLayout.Name)
             {
@@ -1738,7 +1740,10 @@ namespace ZenroLor
                             // by AfterColUpdate.
                             if (RowCount > e.Row && ((DataRowView)this[e.Row]).Row["ModeForm"].ToString().Trim() == "2")
                             {
-                                e.CellStyle.Font = new Font(e.CellStyle.Font.Name, (float)e.CellStyle.Font.Size, FontStyle.Underline | FontStyle.Strikeout);
+                                // One struck-out font is kept while the grid font is the same.
+                                if (fntModeForm == null || fntModeForm.Name != e.CellStyle.Font.Name || fntModeForm.Size != e.CellStyle.Font.Size)
+                                    fntModeForm = new Font(e.CellStyle.Font.Name, (float)e.CellStyle.Font.Size, FontStyle.Underline | FontStyle.Strikeout);
+                                e.CellStyle.Font = fntModeForm;
                             }
                         }
                         // A positive FKLinkedProdID marks a row that hangs off another product. A
@@ -1888,8 +1893,8 @@ namespace ZenroLor
         }
 
         /// <summary>
-        /// A click on a column that refuses focus opens it for this visit. ColIndex is recorded so
-        /// RowColChange locks it again.
+        /// A click on a column that refuses focus opens it for this visit. ColIndex is recorded
+        /// after the move, so the next RowColChange, not this one, locks it again.
         /// </summary>
         private void BrironexTrueDbGrid_MouseClick(object sender, MouseEventArgs e)
         {
@@ -1899,9 +1904,9 @@ namespace ZenroLor
             {
                 if (this.Splits[0].DisplayColumns[ColIndex].AllowFocus == false)
                 {
-                    this.ColIndex = ColIndex;
                     this.Splits[0].DisplayColumns[ColIndex].AllowFocus = true;
                     this.Col = ColIndex;
+                    this.ColIndex = ColIndex;
                 }
             }
         }
@@ -2532,7 +2537,7 @@ namespace ZenroLor
             {
                 char getOneChar;
                 getOneChar = strAlpha[n];
-                if (getOneChar < '/' || getOneChar > ':')
+                if (getOneChar < '0' || getOneChar > '9')
                     return false;
             }
             return true;

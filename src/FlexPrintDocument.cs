@@ -154,6 +154,19 @@ namespace ZenroLor
 
             base.OnPrintPage(e);
         }
+
+        /// <summary>
+        /// The page images are kept for printing again and released with the document.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                foreach (Image img in this._images)
+                    img.Dispose();
+            }
+            base.Dispose(disposing);
+        }
         #region Component Designer generated code
 
         private void InitializeComponent()

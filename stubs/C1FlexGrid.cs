@@ -357,7 +357,8 @@ namespace C1.Win.C1FlexGrid
     /// <summary>
     /// The grid: Rows and Cols (row 0 and column 0 fixed), filled from a bound list or set cell
     /// by cell, drawn as plain cell text. A mouse press selects the row under it; dragging a
-    /// column edge in the fixed rows or a row edge in the fixed columns resizes it.
+    /// column edge in the fixed rows (with AllowResizing Both) or a row edge in the fixed columns
+    /// resizes it, and AfterResizeRow follows a row drag.
     /// </summary>
     public class C1FlexGrid : Control, ISupportInitialize
     {
@@ -370,6 +371,7 @@ namespace C1.Win.C1FlexGrid
 
         public event RowColEventHandler BeforeResizeColumn;
         public event RowColEventHandler BeforeResizeRow;
+        public event RowColEventHandler AfterResizeRow;
 
         public C1FlexGrid()
         {
@@ -547,7 +549,7 @@ namespace C1.Win.C1FlexGrid
                     foreach (int c in cols)
                     {
                         x += Cols[c].WidthDisplay;
-                        if (e.Y < y + h && Math.Abs(e.X - x) <= 2)
+                        if (e.Y < y + h && Math.Abs(e.X - x) <= 2 && AllowResizing == AllowResizingEnum.Both)
                         {
                             StartDrag(-1, c, e.X, BeforeResizeColumn);
                             return;
@@ -597,6 +599,10 @@ namespace C1.Win.C1FlexGrid
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
+            if (_dragRow >= 0 && AfterResizeRow != null)
+            {
+                AfterResizeRow(this, new RowColEventArgs(_dragRow, -1));
+            }
             _dragRow = _dragCol = -1;
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using SystemClass;
@@ -69,6 +70,19 @@ namespace ZenroLor.Tests
                 grid.ClickHeader(0);
                 Assert.Equal(1, grid.CurrentCell.RowIndex);
                 Assert.Equal("Charlie", grid.CurrentCell.Value);
+
+                grid.FieldName = "Name";
+                grid.SetActiveRows();
+                Assert.Equal("Charlie", grid.CurrentCell.Value);
+            }
+        }
+
+        /// <summary>The mouse pressed at (x, y), moved by (dx, dy) and released.</summary>
+        static void Drag(Control grid, int x, int y, int dx, int dy)
+        {
+            foreach (string on in new[] { "OnMouseDown", "OnMouseMove", "OnMouseUp" })
+            {
+                typeof(C1FlexGrid).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, on == "OnMouseDown" ? x : x + dx, on == "OnMouseDown" ? y : y + dy, 0) });
             }
         }
 
@@ -91,6 +105,12 @@ namespace ZenroLor.Tests
                     Assert.Equal(TextAlignEnum.RightTop, grid.Cols["Qty"].TextAlign);
                     Assert.Equal(TextAlignEnum.LeftTop, grid.Cols["Product"].TextAlign);
                     Assert.Equal(new[] { "0.00", "#,##0.00", "dd/MM/yyyy" }, new[] { "Qty", "Amount", "Billed" }.Select(c => grid.Cols[c].Format));
+
+                    // A row edge dragged 10 down sizes every row; a column edge can still be dragged after it.
+                    int height = grid.Rows.DefaultSize, width = grid.Cols[1].WidthDisplay;
+                    Drag(grid, grid.Cols[0].WidthDisplay / 2, 2 * height, 0, 10);
+                    Drag(grid, grid.Cols[0].WidthDisplay + width, 2, 15, 0);
+                    Assert.Equal(new[] { height + 10, width + 15 }, new[] { grid.Rows.DefaultSize, grid.Cols[1].WidthDisplay });
 
                     grid.BindData(new List<General.ColumnStr> {
                         Col("Amount", "System.Decimal", 2, true, false, "A", 20),

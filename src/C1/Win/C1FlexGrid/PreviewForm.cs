@@ -28,7 +28,8 @@ namespace C1.Win.C1FlexGrid
 			Rectangle rc = Screen.GetWorkingArea(this);
 			// Both sides use the height, giving a square: a working area 1040 high yields 780×780.
 			this.Size = new System.Drawing.Size((int)Math.Round(rc.Height * .75, 0), (int)Math.Round(rc.Height * .75, 0));
-			this.Location = new Point((rc.Width - this.Width) / 2, (rc.Height - this.Height) / 2);
+			this.StartPosition = FormStartPosition.Manual;
+			this.Location = new Point(rc.X + (rc.Width - this.Width) / 2, rc.Y + (rc.Height - this.Height) / 2);
 			this.ResumeLayout(false);
 		}
 

@@ -100,7 +100,7 @@ namespace C1.Win.C1FlexGrid
 		{
 			if (_exportFilter == string.Empty)
 			{
-				if (_availableProviders == null) GetExportProviders();
+				if (_availableProviders == null && GetExportProviders() == null) return _exportFilter;
 				for (int i = 0; i < _availableProviders.Length; i++)
 				{
 					_exportFilter += _availableProviders[i].FormatName +
@@ -153,7 +153,7 @@ namespace C1.Win.C1FlexGrid
 		/// </summary>
 		public static ExportProvider[] GetExportProviders(string formatExt)
 		{
-			if (_availableProviders == null) GetExportProviders();
+			if (_availableProviders == null && GetExportProviders() == null) return new ExportProvider[0];
 			int count = 0;
 			for (int i = 0; i < _availableProviders.Length; i++)
 			{
