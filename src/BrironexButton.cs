@@ -62,7 +62,7 @@ namespace ZenroLor
         }
 		/// <summary>
 		/// Click handlers run inside base.OnClick, so the parent shows a wait cursor for as long as
-		/// they run.
+		/// they run. It is reset also when a handler throws.
 		/// </summary>
 		protected override void OnClick(EventArgs e)
 		{
@@ -70,11 +70,17 @@ namespace ZenroLor
             {
                 this.Parent.Cursor = Cursors.WaitCursor;
             }
-			base.OnClick(e);
-            if (this.Parent != null)
-            {
-                this.Parent.Cursor = Cursors.Default;
-            }
+			try
+			{
+				base.OnClick(e);
+			}
+			finally
+			{
+				if (this.Parent != null)
+				{
+					this.Parent.Cursor = Cursors.Default;
+				}
+			}
 		}
 
 		public override string Text

@@ -373,7 +373,7 @@ namespace ZenroLor
                     e.Handled = true;
                     // This moves backward in tab order, skips controls with TabStop false,
                     // searches nested containers, and wraps from the first control to the last.
-                    SelectNextControl(ActiveCon,false,false,true,true);
+                    SelectNextControl(ActiveCon,false,true,true,true);
                    
                 }
 

@@ -41,8 +41,8 @@ namespace ZenroLor
         }
         #endregion
         /// <summary>
-        /// The parent shows a wait cursor while the click handlers run, and it is reset only when
-        /// base.OnClick returns normally.
+        /// The parent shows a wait cursor while the click handlers run, and it is reset when
+        /// base.OnClick ends, also when a handler throws.
         /// </summary>
         protected override void OnClick(EventArgs e)
         {
@@ -50,10 +50,16 @@ namespace ZenroLor
             {
                 this.Parent.Cursor = Cursors.WaitCursor;
             }
-            base.OnClick(e);
-            if (this.Parent != null)
+            try
             {
-                this.Parent.Cursor = Cursors.Default;
+                base.OnClick(e);
+            }
+            finally
+            {
+                if (this.Parent != null)
+                {
+                    this.Parent.Cursor = Cursors.Default;
+                }
             }
         }
         public override string Text

@@ -49,6 +49,11 @@ namespace ZenroLor
             {
                 components.Dispose();
             }
+            // The clock is stopped and released with the control.
+            if (disposing)
+            {
+                tiUcClock.Dispose();
+            }
 
             base.Dispose(disposing);
         }

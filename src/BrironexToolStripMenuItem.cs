@@ -33,8 +33,8 @@ namespace ZenroLor
             this.Text = Text;
         }
         /// <summary>
-        /// Shows a wait cursor on the owning strip while click handlers run. If a handler throws,
-        /// the cursor is not reset.
+        /// Shows a wait cursor on the owning strip while click handlers run. It is reset also when a
+        /// handler throws.
         /// </summary>
         protected override void OnClick(EventArgs e)
         {
@@ -42,10 +42,16 @@ namespace ZenroLor
             {
                 this.Parent.Cursor = Cursors.WaitCursor;
             }
-            base.OnClick(e);
-            if (this.Parent != null)
+            try
             {
-                this.Parent.Cursor = Cursors.Default;
+                base.OnClick(e);
+            }
+            finally
+            {
+                if (this.Parent != null)
+                {
+                    this.Parent.Cursor = Cursors.Default;
+                }
             }
         }
 

@@ -119,10 +119,15 @@ namespace ZenroLor.Tests
         }
 
         [Fact]
-        public void AbortWorkerBeforeAnyWorkThrows()
+        public void AbortWorkerBeforeAnyWorkAndAfterItFinishedThrows()
         {
+            using (ManualResetEvent done = new ManualResetEvent(false))
             using (BrironexBackGroundWorker worker = new BrironexBackGroundWorker())
             {
+                Assert.Throws<NullReferenceException>(() => worker.AbortWorker());
+                worker.RunWorkerCompleted += (s, e) => done.Set();
+                worker.RunWorkerAsync();
+                Assert.True(done.WaitOne(2000));
                 Assert.Throws<NullReferenceException>(() => worker.AbortWorker());
             }
         }
