@@ -684,7 +684,7 @@ namespace ZenroLor
                     }
                     // Back with nothing selected deletes the character left of the caret, so the
                     // prefix leaves it out.
-                    else if (SelectionLength == 0 && SelectionStart > 0 && this.Text != string.Empty)
+                    else if (SelectionLength == 0 && SelectionStart > 0)
                         strPrefixText = strPrefixText.Substring(0, strPrefixText.Length - 1);
                 }
                 pPrefix = strPrefixText;
