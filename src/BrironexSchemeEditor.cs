@@ -50,7 +50,7 @@ namespace ZenroLor
         protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, System.Windows.Forms.Keys keyData)
         {            
             //数値の場合
-            if (((int)keyData >= (int)System.Windows.Forms.Keys.D0 && (int)keyData <= (int)System.Windows.Forms.Keys.D9) || ((int)keyData >= (int)System.Windows.Forms.Keys.NumPad0 && (int)keyData <= (int)System.Windows.Forms.Keys.NumPad9)
+            if ((keyData >= System.Windows.Forms.Keys.D0 && keyData <= System.Windows.Forms.Keys.D9) || (keyData >= System.Windows.Forms.Keys.NumPad0 && keyData <= System.Windows.Forms.Keys.NumPad9)
                 || keyData == System.Windows.Forms.Keys.Enter || keyData == System.Windows.Forms.Keys.Tab || keyData == System.Windows.Forms.Keys.Delete || keyData == (System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Tab) || keyData == System.Windows.Forms.Keys.Back || keyData == System.Windows.Forms.Keys.Home || keyData == System.Windows.Forms.Keys.End
                 || keyData == (System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Home) || keyData == (System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.End) || keyData == System.Windows.Forms.Keys.Right || keyData == System.Windows.Forms.Keys.Left || keyData == System.Windows.Forms.Keys.Up || keyData == System.Windows.Forms.Keys.Down)
             {
