@@ -133,12 +133,12 @@ namespace ZenroLor
                 SizeF docSize = e.MarginBounds.Size;
                 _zoom = 1;
 
-                // For example, margins of 650x900 and a largest image of 1300x600 give zoomH 0.5
-                // and zoomW 1.5, so _zoom is 0.5. Images are only ever shrunk, never enlarged.
-                float zoomH = docSize.Width / maxSize.Width;
-                float zoomW = docSize.Height / maxSize.Height;
-                if (zoomH < 1 || zoomW < 1)
-                    _zoom = Math.Min(zoomH, zoomW);
+                // For example, margins of 650x900 and a largest image of 1300x600 give zoomW 0.5
+                // and zoomH 1.5, so _zoom is 0.5. Images are only ever shrunk, never enlarged.
+                float zoomW = docSize.Width / maxSize.Width;
+                float zoomH = docSize.Height / maxSize.Height;
+                if (zoomW < 1 || zoomH < 1)
+                    _zoom = Math.Min(zoomW, zoomH);
             }
 
             Graphics g = e.Graphics;
