@@ -63,7 +63,6 @@ namespace ZenroLor
                     else if (ActControl.GetType().ToString() == "ZenroLor.BrironexFlexGrid") { Move = false; }                    
                     else if (ActControl.GetType().ToString() == "ZenroLor.BrironexTextBox") 
                     {
-                        BrironexTextBox tx = (BrironexTextBox)ActControl;
                         Move = false; 
                     }
                     else if (ActControl.GetType().ToString() == "ZenroLor.BrironexDesktopButton") { Move = false; }
