@@ -1072,7 +1072,7 @@ namespace ZenroLor
                 }
             }
 
-            else if (this.AllowDelete == true && e.Alt == false && e.Control == true && e.Shift == false && ((int)e.KeyCode == 189 || (int)e.KeyCode == 109))
+            else if (this.AllowDelete == true && e.Alt == false && e.Control == true && e.Shift == false && (e.KeyCode == Keys.OemMinus || e.KeyCode == Keys.Subtract))
             {
                 this.Invoke(new C1.Win.C1TrueDBGrid.CancelEventHandler(BrironexTrueDbGrid_BeforeDelete), new object[] { this, null });
             }
@@ -1742,7 +1742,7 @@ namespace ZenroLor
                             {
                                 // One struck-out font is kept while the grid font is the same.
                                 if (fntModeForm == null || fntModeForm.Name != e.CellStyle.Font.Name || fntModeForm.Size != e.CellStyle.Font.Size)
-                                    fntModeForm = new Font(e.CellStyle.Font.Name, (float)e.CellStyle.Font.Size, FontStyle.Underline | FontStyle.Strikeout);
+                                    fntModeForm = new Font(e.CellStyle.Font.Name, e.CellStyle.Font.Size, FontStyle.Underline | FontStyle.Strikeout);
                                 e.CellStyle.Font = fntModeForm;
                             }
                         }
